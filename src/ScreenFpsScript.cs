@@ -1,0 +1,55 @@
+using UnityEngine;
+using System.Collections;
+
+public class ScreenFpsScript : MonoBehaviour
+{
+    private float updateInterval = 0.5f;
+     
+    private float accum = 0;
+    private float frames = 0;
+    private float timeleft; // Left time for current interval
+     
+    public tk2dTextMesh fpsTextMesh;
+    public bool lowResolutionMode;
+    
+    
+    private static bool runScreenresizeOnce = false;
+
+    void Awake()
+    {
+        // This caps rendering at 30 frames per second.
+        Application.targetFrameRate = 30; // this chooses 30 frames a second.
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+        if (fpsTextMesh != null) {
+            fpsTextMesh.text = string.Empty;
+        }
+        
+        timeleft = updateInterval;
+    }
+    
+    IEnumerator SetResolutionDelay(float sec)
+    {
+        yield return new WaitForSeconds(sec);
+        
+        Debug.Log ("Resolutions Debug");
+        float ratioScreen = (float)Screen.height / (float)Screen.width;
+        
+        // Narrow screens are scaled by 1/1.5, so 854x480 becomes 569x320. Wider screens get 854
+        // wide at the same aspect, so 1920x1080 becomes 854x480.
+        if (Screen.width <= 854) 
+        {
+            Screen.SetResolution((int)(Screen.width / 1.5), (int)(Screen.height / 1.5), true);
+        } else {
+            Screen.SetResolution(854, (int)(854 * ratioScreen), true);
+        }
+    }
+
+    void Update()
+    {
+
+    }
+}
