@@ -23,6 +23,8 @@ public class GunSelectionScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
+		// The gear settings are made once, here, before any script's Start reads them.
+		GameDataScript.initGearSettings();
 		// The HUD text meshes exist only outside CharacterScene, so they stay null there; Update
 		// only reads them for the non-AI MainPlayer.
 		if (!Application.loadedLevelName.Equals("CharacterScene")) {

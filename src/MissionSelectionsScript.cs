@@ -155,7 +155,7 @@ public class MissionSelectionsScript : MonoBehaviour {
 		// placeholder text stays.
 		if(prevTime > 0.0f && !isLocked) {
 			panelScript.setChecked(true, Color.green);
-			timeMinSecString = MissionMonitor.getTimerString(prevTime);
+			timeMinSecString = GameDataScript.getTimerString(prevTime);
 		}
 		panelScript.setTitle(title);
 		// The time line is added after the rules script's text, which already ends in a newline.

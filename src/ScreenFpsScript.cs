@@ -29,6 +29,13 @@ public class ScreenFpsScript : MonoBehaviour
         }
         
         timeleft = updateInterval;
+
+        // The resolution is lowered once per run, a second after the first scene starts.
+        if (lowResolutionMode && !runScreenresizeOnce)
+        {
+            runScreenresizeOnce = true;
+            StartCoroutine(SetResolutionDelay(1));
+        }
     }
     
     IEnumerator SetResolutionDelay(float sec)
@@ -50,6 +57,20 @@ public class ScreenFpsScript : MonoBehaviour
 
     void Update()
     {
+        // Counts the frames over each updateInterval and shows their rate.
+        timeleft -= Time.deltaTime;
+        accum += Time.deltaTime;
+        ++frames;
 
+        if (timeleft <= 0.0f)
+        {
+            if (fpsTextMesh != null)
+            {
+                fpsTextMesh.text = (frames / accum).ToString("f1") + " FPS";
+            }
+            timeleft = updateInterval;
+            accum = 0;
+            frames = 0;
+        }
     }
 }
