@@ -82,7 +82,7 @@ namespace UnityEngine
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					bool serialised = field.IsPublic || type.Assembly == engine;
-					if (!serialised || field.IsNotSerialized || typeof(Delegate).IsAssignableFrom(field.FieldType))
+					if (!serialised || field.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(field.FieldType))
 					{
 						continue;
 					}
