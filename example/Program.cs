@@ -4,7 +4,7 @@
 using System;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
 	static GameObject Make(string name, GameObject parent)
 	{
@@ -33,7 +33,7 @@ static class Program
 		return new AudioClip(name, 2);
 	}
 
-	static void BuildMission10(string level)
+	public static void BuildMission10(string level)
 	{
 		// HUD
 		GameObject hud = Make("HUDCamera", null);
