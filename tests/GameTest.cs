@@ -107,6 +107,10 @@ public abstract class GameTest
 
 	protected static MenuMusicScript MenuMusic()
 	{
+		if (GameObject.Find("/MenuMusic") != null)
+		{
+			return GameObject.Find("/MenuMusic").GetComponent<MenuMusicScript>();
+		}
 		Make("/MenuMusic").AddComponent<AudioSource>();
 		MenuMusicScript music = Add<MenuMusicScript>("/MenuMusic");
 		music.menuMusic = new AudioClip("menu", 60);
