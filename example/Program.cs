@@ -51,22 +51,26 @@ public static class Program
 		panel1.transform.localPosition = new Vector3(4.95f, 0, 0);
 		GameObject gun1Button = Make("buttons_Gun1", panel1);
 		Text("gun1BulletsCount", gun1Button);
-		Text("gun2BulletsCount", Make("buttons_Gun2", panel1));
-		Text("gun3BulletsCount", Make("buttons_Gun3", panel1));
+		GameObject gun2Button = Make("buttons_Gun2", panel1);
+		Text("gun2BulletsCount", gun2Button);
+		GameObject gun3Button = Make("buttons_Gun3", panel1);
+		Text("gun3BulletsCount", gun3Button);
 		Text("gun1bulletsCount", Make("buttons_Gun1_Bullet1", Make("gearsPanel2_B1", gearsPanel)));
 		Art("onoff_light_red", Make("gearsPanel3", gearsPanel));
 		GameObject panel4 = Make("gearsPanel4", gearsPanel);
 		panel4.transform.localPosition = new Vector3(4.95f, 0, 0);
 		GameObject gear4OffLight = Art("onoff_light_red", panel4);
 		GameObject gear1Button = Make("buttons_Gear1", panel4);
-		Make("buttons_Gear3", panel4);
 		foreach (GameObject button in new[] { gun1Button, gear1Button })
 		{
+			bool isGear = button == gear1Button;
 			button.AddComponent<Collider>();
 			button.AddComponent<tk2dUIItem>();
 			var gears = button.AddComponent<GunGearsScript>();
 			gears.gearPanel = button.transform.parent.gameObject;
-			gears.offLight = button == gear1Button ? gear4OffLight : Art("onoff_light_red", panel1);
+			gears.offLight = isGear ? gear4OffLight : Art("onoff_light_red", panel1);
+			gears.button2 = isGear ? Make("buttons_Gear2", panel4) : gun2Button;
+			gears.button3 = isGear ? Make("buttons_Gear3", panel4) : gun3Button;
 		}
 
 		GameObject bombButton = Make("buttons_bomb", gearsPanel);
@@ -152,6 +156,10 @@ public static class Program
 		guns.gun3Model = textures.gun3;
 		guns.gun1LaserModel = textures.gun1Acc1;
 		guns.gun1SuppModel = textures.gun1Acc2;
+		foreach (GameObject model in new[] { textures.gun2, textures.gun3, textures.gun1Acc1, textures.gun1Acc2 })
+		{
+			model.SetActive(false);
+		}
 
 		var gear = player.AddComponent<SGearSelectionScript>();
 		gear.lightEffect = Make("lightEffect", player);
