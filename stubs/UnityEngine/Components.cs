@@ -29,14 +29,14 @@ namespace UnityEngine
 		/// </summary>
 		public List<AudioClip> oneShots = new List<AudioClip>();
 
-		double startAt = double.MaxValue;
+		double playUntil = double.MinValue;
 
 		/// <summary>
-		/// From Play until Stop or until the clip's length of game time has passed.
+		/// From Play until Stop or until the clip's length of game time (and any delay) has passed.
 		/// </summary>
 		public bool isPlaying
 		{
-			get { return clip != null && Time.timeValue >= startAt && Time.timeValue < startAt + clip.length; }
+			get { return clip != null && Time.timeValue < playUntil; }
 		}
 
 		public void Play()
@@ -46,7 +46,7 @@ namespace UnityEngine
 
 		public void PlayDelayed(float delay)
 		{
-			startAt = Time.timeValue + delay;
+			playUntil = Time.timeValue + delay + (clip == null ? 0 : clip.length);
 		}
 
 		public void PlayOneShot(AudioClip clip)
@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public void Stop()
 		{
-			startAt = double.MaxValue;
+			playUntil = double.MinValue;
 		}
 	}
 

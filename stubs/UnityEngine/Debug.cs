@@ -42,7 +42,7 @@ namespace UnityEngine
 		/// </summary>
 		public static float Range(float min, float max)
 		{
-			return min + (float)generator.NextDouble() * (max - min);
+			return min + (float)(generator.Next() / (double)(int.MaxValue - 1)) * (max - min);
 		}
 
 		/// <summary>
