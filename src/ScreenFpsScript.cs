@@ -30,7 +30,7 @@ public class ScreenFpsScript : MonoBehaviour
         
         timeleft = updateInterval;
 
-        // The resolution is lowered once per run, a second after the first scene starts.
+        // The resolution is lowered once per run, a second after the first scene that asks for it.
         if (lowResolutionMode && !runScreenresizeOnce)
         {
             runScreenresizeOnce = true;
