@@ -25,9 +25,9 @@ namespace UnityEngine
 		public float pitch = 1;
 
 		/// <summary>
-		/// The clips passed to PlayOneShot, in order, for the host to read.
+		/// The clips passed to PlayOneShot, in order, for the host to read; a copy starts its own.
 		/// </summary>
-		public List<AudioClip> oneShots = new List<AudioClip>();
+		[System.NonSerialized] public List<AudioClip> oneShots = new List<AudioClip>();
 
 		double playUntil = double.MinValue;
 
