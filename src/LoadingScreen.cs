@@ -15,10 +15,12 @@ public class LoadingScreen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The selected chapter and mission name the scene; see GameDataScript.loadMission.
+	/// The selected chapter and mission name the scene; see GameDataScript.loadMission. The banner
+	/// belongs to the menu screens, so it is hidden for the mission.
 	/// </summary>
 	public void LoadSelectedMission() {
 		renderer.enabled = true;
+		GoogleAdmobAds.HideBannerAd();
 		GameDataScript.loadMission();
 	}
 }

@@ -11,6 +11,8 @@ public class MenuMusicScript : MonoBehaviour {
 
 	void Awake () {
 		DontDestroyOnLoad(this.gameObject);
+		GameDataScript.GetMusic();
+		GameDataScript.GetSound();
 	}
 
 	// Use this for initialization

@@ -47,18 +47,50 @@ public class GameDataTests : GameTest
 		Assert.Equal(1, GameDataScript.setBaseWeapon());
 	}
 
+	/// <summary>
+	/// From the character scene's Start button into the example's Mission_10: whether the menu
+	/// music, the mission-start sound and the game music play.
+	/// </summary>
+	static bool[] StartMission10()
+	{
+		PlayerLoop.SceneLoader = level =>
+		{
+			if (level == "CharacterScene")
+			{
+				MenuMusic();
+				BuildStartButton(level);
+			}
+			else
+			{
+				Program.BuildMission10(level);
+			}
+		};
+		Application.LoadLevel("CharacterScene");
+		PlayerLoop.Frame();
+		MenuMusicScript menu = MenuMusic();
+		bool menuMusicPlayed = menu.isPlaying;
+		GameDataScript.selectedChapterString = "Chapter1";
+		GameDataScript.selectedMissionString = "Mission_10";
+		Click(GameObject.Find("StartButton"));
+		PlayerLoop.Frame();
+		return new[] { menuMusicPlayed, menu.audio.oneShots.Count > 0, GameObject.Find("GameMusic").audio.isPlaying };
+	}
+
 	[Fact]
 	public void SettingsAndStatsSurviveARestart()
 	{
-		Assert.True(GameDataScript.GetMusic());
+		Assert.Equal(new[] { true, true, true }, StartMission10());
 		GameDataScript.SetMusic(false);
 		GameDataScript.SetSound(false);
 		GameDataScript.setUnlockMission("Chapter1", "Mission_5");
 
-		// A new run reads the file that Save wrote.
+		// A new run: the scene and the settings' statics start over, and PlayerPrefs reads the file
+		// that Save wrote.
+		PlayerLoop.Reset();
+		GameDataScript.isMusicOn = true;
+		GameDataScript.isSoundOn = true;
 		typeof(PlayerPrefs).GetField("store", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-		Assert.False(GameDataScript.GetMusic());
-		Assert.False(GameDataScript.GetSound());
+		Assert.Equal(new[] { false, false, false }, StartMission10());
 		Assert.False(GameDataScript.getLockedMission("Chapter1", "Mission_5"));
 	}
 

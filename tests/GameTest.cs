@@ -119,6 +119,15 @@ public abstract class GameTest
 	}
 
 	/// <summary>
+	/// The character scene's Start button with the loading screen it hands the mission to.
+	/// </summary>
+	protected static void BuildStartButton(string level)
+	{
+		Add<Renderer>("/Main Camera/HUDCamera/LoadingScreen").gameObject.AddComponent<LoadingScreen>();
+		Button("/Main Camera/HUDCamera/StartButton").gameObject.AddComponent<StartButtonScript>();
+	}
+
+	/// <summary>
 	/// The example's Chapter1 Mission_10 scene, loaded and woken as the game loads it.
 	/// </summary>
 	protected static void LoadMission10()

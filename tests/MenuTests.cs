@@ -149,12 +149,6 @@ public class MenuTests : GameTest
 		Assert.Equal("CharacterScene", Application.loadedLevelName);
 	}
 
-	static void BuildStartButton(string level)
-	{
-		Add<Renderer>("/Main Camera/HUDCamera/LoadingScreen").gameObject.AddComponent<LoadingScreen>();
-		Button("/Main Camera/HUDCamera/StartButton").gameObject.AddComponent<StartButtonScript>();
-	}
-
 	[Fact]
 	public void StartLoadsTheSelectedMissionScene()
 	{

@@ -159,32 +159,68 @@ public class StoreAndPauseTests : GameTest
 		Assert.True(music.isPlaying);
 	}
 
-	[Fact]
-	public void AdsFollowThePauseAndMenuButtons()
+	/// <summary>
+	/// The ads' object wakes in the main scene only; the mission list, the character scene's Start
+	/// button and a mission with its pause menu follow as the game loads them.
+	/// </summary>
+	static void AdScenes(string level)
 	{
-		BuildPause();
-		Add<GoogleAdmobAds>("/Ads");
-		PlayerLoop.Wake();
+		MenuMusic();
+		if (level == "MainScene")
+		{
+			Add<GoogleAdmobAds>("/Ads");
+		}
+		else if (level == "MissionSelectScene")
+		{
+			Add<MissionSelectionsScript>("/Main Camera/HUDCamera/ScrollingList").scrollArea = Add<tk2dUIScrollableArea>("/Main Camera/HUDCamera/ScrollingList/ScrollableArea");
+		}
+		else if (level == "CharacterScene")
+		{
+			BuildStartButton(level);
+		}
+		else
+		{
+			BuildPause();
+		}
+	}
+
+	static void Visit(string level)
+	{
+		PlayerLoop.SceneLoader = AdScenes;
+		GameDataScript.selectedChapterString = "Chapter2";
+		GameDataScript.selectedMissionString = "Mission_3";
+		Application.LoadLevel(level);
 		PlayerLoop.Frame();
+	}
+
+	[Fact]
+	public void BannerOnMenusRectangleOnPauseAndANewInterstitialPerMission()
+	{
+		Visit("MainScene");
 		BannerView banner = BannerView.created[0];
 		BannerView rectangle = BannerView.created[1];
 		Assert.Equal(AdSize.MediumRectangle, rectangle.size);
 		Assert.True(banner.isShown);
 		Assert.False(rectangle.isShown);
-		Assert.True(InterstitialAd.created[0].IsLoaded());
+		Visit("MissionSelectScene");
+		Assert.True(InterstitialAd.created[0].isShown);
 
-		GoogleAdmobAds.HideBannerAd();
+		Visit("CharacterScene");
+		Click(GameObject.Find("StartButton"));
+		PlayerLoop.Frame();
+		Assert.Equal("Chapter2-Mission_3", Application.loadedLevelName);
 		Assert.False(banner.isShown);
 		Assert.Equal(2, InterstitialAd.created.Count);
 		Click(GameObject.Find("buttons_pause"));
 		Assert.True(rectangle.isShown);
+		Assert.False(banner.isShown);
 		Click(GameObject.Find("buttons_play"));
 		Assert.False(rectangle.isShown);
 		Click(GameObject.Find("buttons_pause"));
 		Click(GameObject.Find("buttons_menu"));
+		PlayerLoop.Frame();
 		Assert.False(rectangle.isShown);
 		Assert.True(banner.isShown);
-		GoogleAdmobAds.ShowInterstitialAd();
 		Assert.True(InterstitialAd.created[1].isShown);
 	}
 
@@ -192,13 +228,14 @@ public class StoreAndPauseTests : GameTest
 	public void NoAdsFlagStopsEveryAd()
 	{
 		GameDataScript.setNoAdsFlag();
-		BuildPause();
-		Add<GoogleAdmobAds>("/Ads");
-		PlayerLoop.Wake();
-		PlayerLoop.Frame();
+		Visit("MainScene");
+		Visit("MissionSelectScene");
+		Visit("CharacterScene");
+		Click(GameObject.Find("StartButton"));
 		Click(GameObject.Find("buttons_pause"));
-		GoogleAdmobAds.ShowBannerAd();
-		GoogleAdmobAds.ShowInterstitialAd();
+		Click(GameObject.Find("buttons_menu"));
+		PlayerLoop.Frame();
+		Assert.Equal("MissionSelectScene", Application.loadedLevelName);
 		Assert.Empty(BannerView.created);
 		Assert.Empty(InterstitialAd.created);
 	}
