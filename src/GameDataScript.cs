@@ -604,7 +604,9 @@ public class GameDataScript
 	public static string getTimerString(float timerSec)
 	{
 
-		// E.g. 125.5 s gives minDigit 2 and 5.5 s left, shown as "02:05.5".
+		// E.g. 125.5 s gives minDigit 2 and 5.5 s left, shown as "02:05.5"; rounding to the tenth
+		// first makes 59.97 s "01:00.0".
+		timerSec = Mathf.Round(timerSec * 10) / 10;
 		int minDigit = (int)timerSec/60;
 		float secremainDeci = (( timerSec / 60.0f) - minDigit) * 60.0f;
 		

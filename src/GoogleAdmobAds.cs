@@ -201,7 +201,11 @@ public class GoogleAdmobAds : MonoBehaviour
 		}
 		string adsID = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_AD_UNIT_ID";
 
-		// Unlike the banner views, every call builds a new interstitial with its own handlers.
+		// Unlike the banner views, every call builds a new interstitial with its own handlers, so
+		// the previous one is destroyed first.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adsID);
 		// Called when an ad request has successfully loaded.
 		interstitial.AdLoaded += HandleInterstitialLoaded;

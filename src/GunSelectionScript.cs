@@ -148,7 +148,7 @@ public class GunSelectionScript : MonoBehaviour {
 	/// </summary>
 	public void setGun1_Accessory() {
 		if (GameDataScript.gun1bulletSetting.getState() == 1 && GameDataScript.gun1bulletSetting.isOn == true) {
-			if (!gun1SuppModel.activeInHierarchy) {
+			if (!gun1SuppModel.activeInHierarchy || gun1LaserModel.activeInHierarchy) {
 				deactivateGun1Accs();
 				gun1SuppModel.SetActive(true);
 			}

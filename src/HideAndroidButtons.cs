@@ -103,8 +103,11 @@ public class HideAndroidButtons : MonoBehaviour {
 		AndroidJavaObject window = currentActivity.Call<AndroidJavaObject>("getWindow");
 		decorView = window.Call<AndroidJavaObject>("getDecorView"); 
 		
-		// auto-hide the buttons
-		TurnImmersiveModeOn();
+		// auto-hide the buttons; views take changes only on Android's UI thread
+		currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(TurnImmersiveModeOn));
+		window.Dispose();
+		currentActivity.Dispose();
+		unity.Dispose();
 	}
 
 	// Turn immersive mode on.

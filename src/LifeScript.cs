@@ -279,17 +279,17 @@ public class LifeScript : MonoBehaviour {
 				this.gameObject.SendMessage ("BulletHitAnim");
 			else {
 				this.gameObject.SendMessage("SleepAnim", 1); // sleep
+				// Counted once per sleep, as waking counts it down once.
+				if (!isSleeping) {
+					if (this.name.Contains("AI_Enemy")) enemySleepingCount++;
+					else if (this.name.Contains("AI_Civilian")) civilianSleepingCount++;
+					else if (this.name.Contains("AI_WatchDog")) dogSleepingCount++;
+				}
 				isSleeping = true;
 				senseSound.placetagSleeping(this.transform.position);
 				this.collider.enabled = false;
 				headCollider.enabled = false;
 			}
-			
-			// Counted on every non-fatal sleep hit, even on a target that is already asleep or a
-			// monster.
-			if (this.name.Contains("AI_Enemy")) enemySleepingCount++;
-			else if (this.name.Contains("AI_Civilian")) civilianSleepingCount++;
-			else if (this.name.Contains("AI_WatchDog")) dogSleepingCount++;
 		}
 	}
 	
@@ -301,6 +301,13 @@ public class LifeScript : MonoBehaviour {
 	
 	void PlayDead(float speed) {
 		isDead = true;
+		// A sleeper that dies is counted as dead only, and its sleep timer stops.
+		if (isSleeping) {
+			isSleeping = false;
+			if (this.name.Contains("AI_Enemy")) enemySleepingCount--;
+			else if (this.name.Contains("AI_Civilian")) civilianSleepingCount--;
+			else if (this.name.Contains("AI_WatchDog")) dogSleepingCount--;
+		}
 		this.collider.enabled = false;
 		headCollider.enabled = false;
 		this.gameObject.SendMessage ("DeadAnim", speed);

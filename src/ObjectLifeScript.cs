@@ -32,6 +32,14 @@ public class ObjectLifeScript : MonoBehaviour {
 				destroyDelayCount--;
 			} 
 		}
+		if(isEMPhit){
+			if(EMPhitDurationCount<=0){
+				EMPhitDurationCount = EMPhitDuration;
+				isEMPhit = false;
+			}else{
+				EMPhitDurationCount--;
+			}
+		}
 	}
 	
 	public void BulletHit(float damage) {

@@ -33,8 +33,9 @@ public class PlaceBombButtonScript : MonoBehaviour {
 
 	void FixedUpdate () {
 		
-		// With no bombs left, nothing counts down and no reset animation is sent.
-		if(GameDataScript.gearRemainingBomb == 0){
+		// With no bombs left, nothing counts down; only the placing of the last bomb, its count at
+		// zero, still ends below.
+		if(GameDataScript.gearRemainingBomb == 0 && placingBombCount > 0){
 			return;
 		}
 

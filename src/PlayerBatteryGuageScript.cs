@@ -32,7 +32,10 @@ public class PlayerBatteryGuageScript : MonoBehaviour {
 
 	void Update () {
 		
-		
+		// CharacterScene has no bar to scale.
+		if(batteryBar == null){
+			return;
+		}
 		// Moves the scale a quarter-step per second toward the target, so changes animate instead
 		// of jumping.
 		scaleLerpValue = Mathf.Lerp(scaleLerpValue, battScale, Time.deltaTime*4 );

@@ -29,6 +29,11 @@ public class PlayerLifeGuageScript : MonoBehaviour {
 		playerLife.setLife(GameDataScript.getRemainingLife(), GameDataScript.getTotalArmor(GameDataScript.selectedArmorIndex));		
 		remainingLife = playerLife.life;
 
+		// CharacterScene has no bars to scale.
+		if(lifeBar == null){
+			return;
+		}
+
 		// Life can exceed the max with armor; the scale is then above 1.
 		float lifeScale = (remainingLife / maxLife);
 		lifeBar.transform.localScale = new Vector3(lifeScale, 1,1);
@@ -42,6 +47,9 @@ public class PlayerLifeGuageScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {	
+		if(lifeBar == null){
+			return;
+		}
 		float lifeScale = (playerLife.remainingLife / maxLife);
 		// Life at 3 or below keeps a visible sliver (0.01) instead of a nearly empty bar.
 		if(playerLife.remainingLife <= 3 && playerLife.remainingLife>0){

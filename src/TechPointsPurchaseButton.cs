@@ -195,8 +195,8 @@ public class TechPointsPurchaseButton : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shrinks the dialog, then after 0.2 s parks it off screen and restores full scale so the next
-	/// opening starts at normal size.
+	/// Shrinks the dialog, then after 0.2 s stops the shrink, parks it off screen and restores full
+	/// scale so the next opening starts at normal size.
 	/// </summary>
 	public void hideDialog(){
 			iTween.ScaleTo( moreTPpanel, iTween.Hash("x",0.3f,"y", 0.3f,"easetype","spring","time", 0.3f, "islocal",true, "ignoretimescale",true) );
@@ -205,6 +205,7 @@ public class TechPointsPurchaseButton : MonoBehaviour {
 	
 	IEnumerator MoveOutsideView(float sec) {
 		yield return new WaitForSeconds(sec);	
+			iTween.Stop(moreTPpanel);
 			moreTPpanel.transform.localPosition = new Vector3(-8.47f, -5.98f, -0.75f);
 			moreTPpanel.transform.localScale = new Vector3(1f, 1f, 1f);
 	}

@@ -108,6 +108,7 @@ namespace GoogleMobileAds.Api
 
 		public readonly string adUnitId;
 		public bool isShown;
+		public bool destroyed;
 		bool loaded;
 
 		public event EventHandler<EventArgs> AdLoaded;
@@ -144,6 +145,12 @@ namespace GoogleMobileAds.Api
 			{
 				AdOpened(this, EventArgs.Empty);
 			}
+		}
+
+		public void Destroy()
+		{
+			destroyed = true;
+			loaded = false;
 		}
 	}
 }

@@ -82,6 +82,7 @@ public class LevelTests : GameTest
 		Assert.False(general.activeSelf);
 		PlayerLoop.Frame();
 		Assert.False(main.oMark.enableEmission);
+		PlayerLoop.Run(30);
 		Assert.Equal(new Vector3(0, 80, 200), helicopter.transform.position);
 		Assert.True(helicopter.transform.rotation.x > 0.07f);
 	}

@@ -142,8 +142,8 @@ public class MenuTests : GameTest
 		GameObject.Find("desText").GetComponent<tk2dTextMesh>().text = "Mission 5";
 		PlayerLoop.Frame();
 		Click(next);
-		Assert.Equal(-20f, GameObject.Find("circlePlane").transform.localPosition.z);
 		PlayerLoop.Run(0.9f);
+		Assert.Equal(-20f, GameObject.Find("circlePlane").transform.localPosition.z);
 		Assert.Equal("", Application.loadedLevelName);
 		PlayerLoop.Run(0.2f);
 		Assert.Equal("CharacterScene", Application.loadedLevelName);
@@ -202,16 +202,19 @@ public class MenuTests : GameTest
 		GameDataScript.selectedMissionString = "Training_4";
 		BuildCharacterPanels();
 		PlayerLoop.Wake();
-		PlayerLoop.Frame();
+		PlayerLoop.Run(1.1f);
 		// A first Training_4 opens the upgrades by itself.
 		Assert.Equal(0f, GameObject.Find("WeaponsUpgrades").transform.localPosition.y);
 		Assert.Equal(-7.6f, GameObject.Find("WeaponsSelection").transform.localPosition.x);
 
 		Click(GameObject.Find("AmmoButton"));
+		PlayerLoop.Run(1);
 		Assert.Equal(-3.1f, GameObject.Find("AmmoSelection").transform.localPosition.x);
 		Click(GameObject.Find("AmmoButton"));
+		PlayerLoop.Run(1);
 		Assert.Equal(-7.6f, GameObject.Find("AmmoSelection").transform.localPosition.x);
 		Click(GameObject.Find("UpgradesButton"));
+		PlayerLoop.Run(1);
 		Assert.Equal(-6f, GameObject.Find("WeaponsUpgrades").transform.localPosition.y);
 	}
 

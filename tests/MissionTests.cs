@@ -192,6 +192,17 @@ public class MissionTests : GameTest
 		Assert.Equal(-9f, battery.remainingCharge);
 		PlayerLoop.Run(2);
 		Assert.Equal(0f, GameObject.Find("battLine").transform.localScale.x, 2);
+
+		// The character scene shows the player with no bars to ease.
+		PlayerLoop.SceneLoader = level =>
+		{
+			Add<LifeScript>("/MainPlayer");
+			Add<PlayerLifeGuageScript>("/MainPlayer");
+			Add<PlayerBatteryGuageScript>("/MainPlayer");
+		};
+		Application.LoadLevel("CharacterScene");
+		PlayerLoop.Run(1);
+		Assert.Equal(500f, Player<LifeScript>().remainingLife);
 	}
 
 	[Fact]
@@ -272,6 +283,7 @@ public class MissionTests : GameTest
 		PlayerLoop.Run(0.2f);
 		Assert.NotNull(GameObject.Find("C4Bomb(Clone)"));
 		Assert.Equal("0", GameObject.Find("bombsCount").GetComponent<tk2dTextMesh>().text);
+		Assert.Equal("PlaceBombDone", player.animation.playing);
 
 		button.Release();
 		player.animation.playing = null;

@@ -65,6 +65,7 @@ public class PlayerTests : GameTest
 		slide.gameObject.SetActive(true);
 		Click(Gear1Button);
 		Click(slide);
+		PlayerLoop.Run(1);
 		Assert.Equal(3.7f, slide.gearPanel.transform.localPosition.x);
 		Assert.False(GameDataScript.gearSetting.isOn);
 		Assert.False(gear.lightEffect.activeSelf);
@@ -74,9 +75,12 @@ public class PlayerTests : GameTest
 		Assert.Equal(GearSetting.GEAR1, GameDataScript.gearSetting.getState());
 		Assert.True(GameDataScript.gearSetting.isOn);
 		Assert.True(gear.lightEffect.activeSelf);
+		PlayerLoop.Run(1);
 		Assert.Equal(4.95f, slide.gearPanel.transform.localPosition.x);
 		Click(slide);
+		PlayerLoop.Run(1);
 		Click(slide);
+		PlayerLoop.Run(1);
 		Assert.Equal(4.95f, slide.gearPanel.transform.localPosition.x);
 	}
 
@@ -108,6 +112,11 @@ public class PlayerTests : GameTest
 		Assert.True(guns.gun1LaserModel.activeSelf);
 		Assert.True(guns.gun1SuppModel.activeSelf);
 		Assert.False(guns.gun3Model.activeSelf);
+		// 1 keeps the suppressor alone.
+		GameDataScript.gun1bulletSetting.setState(1);
+		guns.setGun1_Accessory();
+		Assert.False(guns.gun1LaserModel.activeSelf);
+		Assert.True(guns.gun1SuppModel.activeSelf);
 		GameDataScript.gun1bulletSetting.isOn = false;
 		guns.setGun1_Accessory();
 		Assert.False(guns.gun1LaserModel.activeSelf);

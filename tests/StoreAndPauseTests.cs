@@ -56,6 +56,12 @@ public class StoreAndPauseTests : GameTest
 		Click(item);
 		Assert.Equal("TechPoints: 55,500", label.text);
 		Assert.Equal(55500, GameDataScript.getRemainingTechPoints());
+
+		// Closed, the store waits off screen at full size for its next opening.
+		item.hideDialog();
+		PlayerLoop.Run(1);
+		Assert.Equal(new Vector3(1, 1, 1), GameObject.Find("MoreTechPoints").transform.localScale);
+		Assert.Equal(new Vector3(-8.47f, -5.98f, -0.75f), GameObject.Find("MoreTechPoints").transform.localPosition);
 	}
 
 	[Fact]
@@ -122,8 +128,8 @@ public class StoreAndPauseTests : GameTest
 		Assert.True(AudioListener.pause);
 		Assert.Null(GameObject.Find("topHUD"));
 		Assert.Null(GameObject.Find("_GAME_STATE"));
-		Assert.Equal(3.8f, GameObject.Find("pausePanel").transform.localPosition.x);
 		PlayerLoop.Run(1);
+		Assert.Equal(3.8f, GameObject.Find("pausePanel").transform.localPosition.x);
 		Assert.Equal(1f, Time.timeSinceLevelLoad, 3);
 
 		Click(GameObject.Find("buttons_play"));
@@ -132,6 +138,7 @@ public class StoreAndPauseTests : GameTest
 		Assert.False(AudioListener.pause);
 		Assert.NotNull(GameObject.Find("topHUD"));
 		Assert.NotNull(GameObject.Find("_GAME_STATE"));
+		PlayerLoop.Run(1);
 		Assert.Equal(0f, GameObject.Find("gearsPanel").transform.localPosition.x);
 		Assert.Equal(5f, GameObject.Find("pausePanel").transform.localPosition.x);
 	}

@@ -1,10 +1,21 @@
 // Stand-in for Unity's AndroidJavaClass and AndroidJavaObject. There is no Android device here:
 // each object answers a call for an object with a new object named after the call, and keeps the
-// calls made on it for the host to read.
+// calls made on it for the host to read. As on Android, a view (an object from getDecorView) takes
+// calls only from a runnable handed to runOnUiThread.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	public delegate void AndroidJavaRunnable();
+
+	public class AndroidJavaException : Exception
+	{
+		public AndroidJavaException(string message) : base(message)
+		{
+		}
+	}
+
 	public class AndroidJavaObject
 	{
 		public readonly string className;
@@ -12,6 +23,7 @@ namespace UnityEngine
 		public readonly Dictionary<string, object[]> callArguments = new Dictionary<string, object[]>();
 		public readonly Dictionary<string, AndroidJavaObject> children = new Dictionary<string, AndroidJavaObject>();
 		public bool disposed;
+		static bool onUiThread;
 
 		public AndroidJavaObject(string className)
 		{
@@ -31,8 +43,24 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args)
 		{
+			if (className.EndsWith(".getDecorView") && !onUiThread)
+			{
+				throw new AndroidJavaException("CalledFromWrongThreadException: a view is touched off the UI thread");
+			}
 			calls.Add(methodName);
 			callArguments[methodName] = args;
+			if (methodName == "runOnUiThread")
+			{
+				onUiThread = true;
+				try
+				{
+					((AndroidJavaRunnable)args[0])();
+				}
+				finally
+				{
+					onUiThread = false;
+				}
+			}
 		}
 
 		public void Dispose()

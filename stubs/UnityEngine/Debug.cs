@@ -26,6 +26,11 @@ namespace UnityEngine
 			return System.Math.Abs(f);
 		}
 
+		public static float Round(float f)
+		{
+			return (float)System.Math.Round(f);
+		}
+
 		public static float Lerp(float a, float b, float t)
 		{
 			t = t < 0 ? 0 : (t > 1 ? 1 : t);
