@@ -108,7 +108,6 @@ namespace GoogleMobileAds.Api
 
 		public readonly string adUnitId;
 		public bool isShown;
-		public bool destroyed;
 		bool loaded;
 
 		public event EventHandler<EventArgs> AdLoaded;
@@ -149,7 +148,6 @@ namespace GoogleMobileAds.Api
 
 		public void Destroy()
 		{
-			destroyed = true;
 			loaded = false;
 		}
 	}
