@@ -74,55 +74,55 @@ public class GameDataScript
     /// </summary>
     public static void SetMusic(bool setting) {
         isMusicOn = setting;
-        int m7_i = 0;
+        int storedValue = 0;
         if(setting)
         {
-            m7_i = 1;
+            storedValue = 1;
         }else
         {
-            m7_i = 0;
+            storedValue = 0;
         }
-        PlayerPrefs.SetInt("MusicSet", m7_i);
+        PlayerPrefs.SetInt("MusicSet", storedValue);
         PlayerPrefs.Save();
     }
 
      public static bool GetMusic() {
         // Defaults to 1, so music is on until the player turns it off.
-        int m7_i = PlayerPrefs.GetInt("MusicSet", 1);
+        int storedValue = PlayerPrefs.GetInt("MusicSet", 1);
 
-        if(m7_i == 1){ isMusicOn = true; } else { isMusicOn = false; }
+        if(storedValue == 1){ isMusicOn = true; } else { isMusicOn = false; }
         return isMusicOn;
     }
 
     public static void SetSound(bool setting){
         isSoundOn = setting;
-        int m7_i = 0;
+        int storedValue = 0;
         if(setting)
         {
-            m7_i = 1;
+            storedValue = 1;
         }else
         {
-            m7_i = 0;
+            storedValue = 0;
         }
-        PlayerPrefs.SetInt("SoundSet", m7_i);
+        PlayerPrefs.SetInt("SoundSet", storedValue);
         PlayerPrefs.Save();
 
     }
 
     public static bool GetSound(){
         // Defaults to 1, so sound is on until the player turns it off.
-        int m7_i = PlayerPrefs.GetInt("SoundSet", 1);
+        int storedValue = PlayerPrefs.GetInt("SoundSet", 1);
 
-        if(m7_i == 1){ isSoundOn = true; } else { isSoundOn = false; }
+        if(storedValue == 1){ isSoundOn = true; } else { isSoundOn = false; }
         return isSoundOn;
     }
 	////////////////////////
 
 	public static bool getNoAdsFlag()
 	{
-		int m7_i = PlayerPrefs.GetInt("AdsDisabled_", 0);
+		int storedValue = PlayerPrefs.GetInt("AdsDisabled_", 0);
 
-		if(m7_i == 1){ return true; }
+		if(storedValue == 1){ return true; }
 		return false;
 	}
 	
@@ -141,9 +141,9 @@ public class GameDataScript
 	
 	public static bool getGplayAutoLoginOnceFlag()
 	{
-		int m7_i = PlayerPrefs.GetInt("playAutoLoginOnce_", 0);
+		int storedValue = PlayerPrefs.GetInt("playAutoLoginOnce_", 0);
 		
-		if(m7_i == 1){ return true; }
+		if(storedValue == 1){ return true; }
 		return false;
 	}
 	
@@ -161,9 +161,9 @@ public class GameDataScript
 	
 	public static bool getRunSwipeDisplay()
 	{
-		int m7_i = PlayerPrefs.GetInt("RunSwipeDisplay_", 0);
+		int storedValue = PlayerPrefs.GetInt("RunSwipeDisplay_", 0);
 		
-		if(m7_i == 1){ return true; }
+		if(storedValue == 1){ return true; }
 		return false;
 	}
 
@@ -236,10 +236,10 @@ public class GameDataScript
 
 	public static bool getLockedMission(string chapterName, string missionName)
 	{
-		int m7_i = PlayerPrefs.GetInt("MissionUnlocked_"+ chapterName + missionName, 0);
+		int storedValue = PlayerPrefs.GetInt("MissionUnlocked_"+ chapterName + missionName, 0);
 		
 		// Returns true when locked: a missing key reads as 0.
-		if(m7_i == 0){ return true; }
+		if(storedValue == 0){ return true; }
 		return false;
 	}
 
@@ -300,9 +300,9 @@ public class GameDataScript
 
 	public static bool getChapterCompleted(string chapterName)
 	{
-		int m7_i = PlayerPrefs.GetInt("ChapterCompleted_"+ chapterName, 0);
+		int storedValue = PlayerPrefs.GetInt("ChapterCompleted_"+ chapterName, 0);
 		
-		if(m7_i == 1){ return true; }
+		if(storedValue == 1){ return true; }
 		return false;
 	}
 
@@ -507,27 +507,27 @@ public class GameDataScript
 
 	public static int setBaseWeapon()
 	{
-		int m7_i = getSelectedBaseArmor();
+		int armorIndex = getSelectedBaseArmor();
 		
 		// Items are stored as one "-"-joined string; see setArmorItems.
-		List<string> m7_stringItemList = new List<string>(getArmorItems(m7_i).Split('-')); 
+		List<string> itemList = new List<string>(getArmorItems(armorIndex).Split('-')); 
 		
 		int weaponIndex = 0;
 		// Checked from 3 down to 1 so that when several are present the lowest number wins and is
 		// the one returned. Returns 0 if no gun is listed.
-		if(m7_stringItemList.Contains("buttons_Gun3"))
+		if(itemList.Contains("buttons_Gun3"))
 		{ 
 			gunSetting.setState(3);
 			weaponIndex = 3;
 		}
 		
-		if(m7_stringItemList.Contains("buttons_Gun2"))
+		if(itemList.Contains("buttons_Gun2"))
 		{ 
 			gunSetting.setState(2);
 			weaponIndex = 2;
 		}
 		
-		if(m7_stringItemList.Contains("buttons_Gun1"))
+		if(itemList.Contains("buttons_Gun1"))
 		{ 
 			gunSetting.setState(1);
 			weaponIndex = 1;
@@ -535,21 +535,21 @@ public class GameDataScript
 
 		// Same lowest-wins order for bullets and gear; a setting with no match keeps its previous
 		// state.
-		if(m7_stringItemList.Contains("buttons_Gun1_Bullet3")){ gun1bulletSetting.setState(3); }
-		if(m7_stringItemList.Contains("buttons_Gun1_Bullet2")){ gun1bulletSetting.setState(2); }
-		if(m7_stringItemList.Contains("buttons_Gun1_Bullet1")){ gun1bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun1_Bullet3")){ gun1bulletSetting.setState(3); }
+		if(itemList.Contains("buttons_Gun1_Bullet2")){ gun1bulletSetting.setState(2); }
+		if(itemList.Contains("buttons_Gun1_Bullet1")){ gun1bulletSetting.setState(1); }
 
-		if(m7_stringItemList.Contains("buttons_Gun2_Bullet3")){ gun2bulletSetting.setState(3); }
-		if(m7_stringItemList.Contains("buttons_Gun2_Bullet2")){ gun2bulletSetting.setState(2); }
-		if(m7_stringItemList.Contains("buttons_Gun2_Bullet1")){ gun2bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun2_Bullet3")){ gun2bulletSetting.setState(3); }
+		if(itemList.Contains("buttons_Gun2_Bullet2")){ gun2bulletSetting.setState(2); }
+		if(itemList.Contains("buttons_Gun2_Bullet1")){ gun2bulletSetting.setState(1); }
 
-		if(m7_stringItemList.Contains("buttons_Gun3_Bullet3")){ gun3bulletSetting.setState(3); }
-		if(m7_stringItemList.Contains("buttons_Gun3_Bullet2")){ gun3bulletSetting.setState(2); }
-		if(m7_stringItemList.Contains("buttons_Gun3_Bullet1")){ gun3bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun3_Bullet3")){ gun3bulletSetting.setState(3); }
+		if(itemList.Contains("buttons_Gun3_Bullet2")){ gun3bulletSetting.setState(2); }
+		if(itemList.Contains("buttons_Gun3_Bullet1")){ gun3bulletSetting.setState(1); }
 
-		if(m7_stringItemList.Contains("buttons_Gear3")){ gearSetting.setState(3); }
-		if(m7_stringItemList.Contains("buttons_Gear2")){ gearSetting.setState(2); }
-		if(m7_stringItemList.Contains("buttons_Gear1")){ gearSetting.setState(1); }
+		if(itemList.Contains("buttons_Gear3")){ gearSetting.setState(3); }
+		if(itemList.Contains("buttons_Gear2")){ gearSetting.setState(2); }
+		if(itemList.Contains("buttons_Gear1")){ gearSetting.setState(1); }
 
 		return weaponIndex;
 	}
@@ -881,9 +881,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedGun1Addons(int index)
 	{
-		int m7_i = PlayerPrefs.GetInt("UnlockedGun1Addons_"+index, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedGun1Addons_"+index, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	public static void setUnlockedGun1Addons(int index)
@@ -894,9 +894,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedGun2Addons(int index)
 	{
-		int m7_i = PlayerPrefs.GetInt("UnlockedGun2Addons_"+index, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedGun2Addons_"+index, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	public static void setUnlockedGun2Addons(int index)
@@ -907,9 +907,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedGun3Addons(int index)
 	{
-		int m7_i = PlayerPrefs.GetInt("UnlockedGun3Addons_"+index, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedGun3Addons_"+index, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	public static void setUnlockedGun3Addons(int index)
@@ -922,9 +922,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedBomb(int index)
 	{	
-		int m7_i = PlayerPrefs.GetInt("UnlockedBomb_"+index, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedBomb_"+index, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	
@@ -937,9 +937,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedArmor(int armorIndex)
 	{
-		int m7_i = PlayerPrefs.GetInt("UnlockedArmor_"+armorIndex, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedArmor_"+armorIndex, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	
@@ -952,9 +952,9 @@ public class GameDataScript
 	
 	public static bool getUnlockedSpecialGear(int index)
 	{
-		int m7_i = PlayerPrefs.GetInt("UnlockedSpecialGear_"+index, 0);
+		int storedValue = PlayerPrefs.GetInt("UnlockedSpecialGear_"+index, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	
@@ -1087,9 +1087,9 @@ public class GameDataScript
 	
 	public static bool getAchievementUnlocked(string achivementName)
 	{
-		int m7_i = PlayerPrefs.GetInt("SetAchievementUnlocked_"+achivementName, 0);
+		int storedValue = PlayerPrefs.GetInt("SetAchievementUnlocked_"+achivementName, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 
@@ -1112,9 +1112,9 @@ public class GameDataScript
 	
 	public static bool getFreeTPAcquired(string name)
 	{
-		int m7_i = PlayerPrefs.GetInt("FreeTPAcquired_"+name, 0);
+		int storedValue = PlayerPrefs.GetInt("FreeTPAcquired_"+name, 0);
 		
-		if(m7_i == 0){ return false; }
+		if(storedValue == 0){ return false; }
 		return true;
 	}
 	
@@ -1127,9 +1127,7 @@ public class GameDataScript
 	public static string getAllPlayerPrefsOnLocal()
 	{
 
-		string m2_output = string.Empty; 
-
-		return m2_output;
+		return string.Empty;
 	}
 
 	public static void putAllOnPlayerPrefs(string playerPrefsData)
@@ -1140,9 +1138,7 @@ public class GameDataScript
 	public static string getAllPlayerPrefsOnCloud()
 	{
 
-		string m2_output = string.Empty; 
-		
-		return m2_output;
+		return string.Empty;
 	}
 	
 	/// <summary>
