@@ -78,15 +78,15 @@ public class ArmorSelectionScript : MonoBehaviour {
 	/// Armour states 1 to 3 map to setArmor1 to setArmor3. Any other state does nothing.
 	/// </summary>
 	public void armorActivate(bool active) {
-		if (GameDataScript.armorSetting.getState () == 1) {
+		if (GameDataScript.armorSetting.getState () == GearSetting.GEAR1) {
 			setArmor1(active);
 			return;
 		}
-		if (GameDataScript.armorSetting.getState () == 2) {
+		if (GameDataScript.armorSetting.getState () == GearSetting.GEAR2) {
 			setArmor2(active);
 			return;
 		}
-		if (GameDataScript.armorSetting.getState () == 3) {
+		if (GameDataScript.armorSetting.getState () == GearSetting.GEAR3) {
 			setArmor3(active);
 			return;
 		}

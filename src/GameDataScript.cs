@@ -517,39 +517,39 @@ public class GameDataScript
 		// the one returned. Returns 0 if no gun is listed.
 		if(itemList.Contains("buttons_Gun3"))
 		{ 
-			gunSetting.setState(3);
+			gunSetting.setState(GearSetting.GEAR3);
 			weaponIndex = 3;
 		}
 		
 		if(itemList.Contains("buttons_Gun2"))
 		{ 
-			gunSetting.setState(2);
+			gunSetting.setState(GearSetting.GEAR2);
 			weaponIndex = 2;
 		}
 		
 		if(itemList.Contains("buttons_Gun1"))
 		{ 
-			gunSetting.setState(1);
+			gunSetting.setState(GearSetting.GEAR1);
 			weaponIndex = 1;
 		}
 
 		// Same lowest-wins order for bullets and gear; a setting with no match keeps its previous
 		// state.
-		if(itemList.Contains("buttons_Gun1_Bullet3")){ gun1bulletSetting.setState(3); }
-		if(itemList.Contains("buttons_Gun1_Bullet2")){ gun1bulletSetting.setState(2); }
-		if(itemList.Contains("buttons_Gun1_Bullet1")){ gun1bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun1_Bullet3")){ gun1bulletSetting.setState(GearSetting.GEAR3); }
+		if(itemList.Contains("buttons_Gun1_Bullet2")){ gun1bulletSetting.setState(GearSetting.GEAR2); }
+		if(itemList.Contains("buttons_Gun1_Bullet1")){ gun1bulletSetting.setState(GearSetting.GEAR1); }
 
-		if(itemList.Contains("buttons_Gun2_Bullet3")){ gun2bulletSetting.setState(3); }
-		if(itemList.Contains("buttons_Gun2_Bullet2")){ gun2bulletSetting.setState(2); }
-		if(itemList.Contains("buttons_Gun2_Bullet1")){ gun2bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun2_Bullet3")){ gun2bulletSetting.setState(GearSetting.GEAR3); }
+		if(itemList.Contains("buttons_Gun2_Bullet2")){ gun2bulletSetting.setState(GearSetting.GEAR2); }
+		if(itemList.Contains("buttons_Gun2_Bullet1")){ gun2bulletSetting.setState(GearSetting.GEAR1); }
 
-		if(itemList.Contains("buttons_Gun3_Bullet3")){ gun3bulletSetting.setState(3); }
-		if(itemList.Contains("buttons_Gun3_Bullet2")){ gun3bulletSetting.setState(2); }
-		if(itemList.Contains("buttons_Gun3_Bullet1")){ gun3bulletSetting.setState(1); }
+		if(itemList.Contains("buttons_Gun3_Bullet3")){ gun3bulletSetting.setState(GearSetting.GEAR3); }
+		if(itemList.Contains("buttons_Gun3_Bullet2")){ gun3bulletSetting.setState(GearSetting.GEAR2); }
+		if(itemList.Contains("buttons_Gun3_Bullet1")){ gun3bulletSetting.setState(GearSetting.GEAR1); }
 
-		if(itemList.Contains("buttons_Gear3")){ gearSetting.setState(3); }
-		if(itemList.Contains("buttons_Gear2")){ gearSetting.setState(2); }
-		if(itemList.Contains("buttons_Gear1")){ gearSetting.setState(1); }
+		if(itemList.Contains("buttons_Gear3")){ gearSetting.setState(GearSetting.GEAR3); }
+		if(itemList.Contains("buttons_Gear2")){ gearSetting.setState(GearSetting.GEAR2); }
+		if(itemList.Contains("buttons_Gear1")){ gearSetting.setState(GearSetting.GEAR1); }
 
 		return weaponIndex;
 	}

@@ -125,17 +125,17 @@ public class GunSelectionScript : MonoBehaviour {
 	/// restart the idle crossfade; states other than 1 to 3 change nothing.
 	/// </summary>
 	public void setGunModels() {
-		if (GameDataScript.gunSetting.getState() == 1) {
+		if (GameDataScript.gunSetting.getState() == GearSetting.GEAR1) {
 			if (!gun1Model.activeInHierarchy) {
 				setGun1();
 			}
 		}
-		else if (GameDataScript.gunSetting.getState() == 2) {
+		else if (GameDataScript.gunSetting.getState() == GearSetting.GEAR2) {
 			if (!gun2Model.activeInHierarchy) {
 				setGun2();
 			}
 		}
-		else if (GameDataScript.gunSetting.getState() == 3) {
+		else if (GameDataScript.gunSetting.getState() == GearSetting.GEAR3) {
 			if (!gun3Model.activeInHierarchy) {
 				setGun3();
 			}
@@ -147,20 +147,20 @@ public class GunSelectionScript : MonoBehaviour {
 	/// suppressor, and state 3 or the setting being off hides both.
 	/// </summary>
 	public void setGun1_Accessory() {
-		if (GameDataScript.gun1bulletSetting.getState() == 1 && GameDataScript.gun1bulletSetting.isOn == true) {
+		if (GameDataScript.gun1bulletSetting.getState() == GearSetting.GEAR1 && GameDataScript.gun1bulletSetting.isOn == true) {
 			if (!gun1SuppModel.activeInHierarchy || gun1LaserModel.activeInHierarchy) {
 				deactivateGun1Accs();
 				gun1SuppModel.SetActive(true);
 			}
 		}
-		else if (GameDataScript.gun1bulletSetting.getState() == 2 && GameDataScript.gun1bulletSetting.isOn == true) {
+		else if (GameDataScript.gun1bulletSetting.getState() == GearSetting.GEAR2 && GameDataScript.gun1bulletSetting.isOn == true) {
 			if (!gun1LaserModel.activeInHierarchy) {
 				deactivateGun1Accs();
 				gun1LaserModel.SetActive(true);
 				gun1SuppModel.SetActive(true);
 			}
 		}
-		else if (GameDataScript.gun1bulletSetting.getState() == 3 || GameDataScript.gun1bulletSetting.isOn == false) {
+		else if (GameDataScript.gun1bulletSetting.getState() == GearSetting.GEAR3 || GameDataScript.gun1bulletSetting.isOn == false) {
 			deactivateGun1Accs();
 		}
 	}

@@ -177,15 +177,15 @@ public class SGearSelectionScript : MonoBehaviour
 	/// Gear states 1 to 3 map to setGear1 to setGear3. Any other state does nothing.
 	/// </summary>
 	public void gearActivate(bool active) {
-		if (GameDataScript.gearSetting.getState () == 1) {
+		if (GameDataScript.gearSetting.getState () == GearSetting.GEAR1) {
 			setGear1(active);
 			return;
 		}
-		if (GameDataScript.gearSetting.getState () == 2) {
+		if (GameDataScript.gearSetting.getState () == GearSetting.GEAR2) {
 			setGear2(active);
 			return;
 		}
-		if (GameDataScript.gearSetting.getState () == 3) {
+		if (GameDataScript.gearSetting.getState () == GearSetting.GEAR3) {
 			setGear3(active);
 			return;
 		}
