@@ -92,8 +92,6 @@ public class HideAndroidButtons : MonoBehaviour {
 	/// </summary>
 	private AndroidJavaObject decorView;
 
-	public HideAndroidButtons() : base() { }
-
 	public void Start()
 	{
 		// Reaches the running activity through the Unity player class; this works only on an

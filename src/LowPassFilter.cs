@@ -13,17 +13,15 @@ public class LowPassFilter {
 
 	public void lowPassFilterInit(float rate, float cutOffFreq) {
 		float deltaTimePerSample = 1.0f / rate; // 1/rate
-		float samplesCountInCutOff = 1.0f / cutOffFreq;
-		// With rate 60 and cutoff 5, dt is 1/60 and RC is 1/5, giving a constant of about 0.077,
-		// the weight each new sample gets.
-		filterConstant = deltaTimePerSample / (deltaTimePerSample + samplesCountInCutOff);
+		float timeConstant = 1.0f / cutOffFreq;
+		// With rate 60 and cutoff 5, dt is 1/60 and the time constant is 1/5, giving a constant of
+		// about 0.077, the weight each new sample gets.
+		filterConstant = deltaTimePerSample / (deltaTimePerSample + timeConstant);
 	}
 	
 	public float getLowPassFilterValue(float rawValue) {
-		float localFilterConstant = filterConstant;
-		
 		// lastValue starts at 0, so the first outputs rise from zero toward the signal.
-		float filteredValue = rawValue * localFilterConstant + lastValue * (1 - localFilterConstant);
+		float filteredValue = rawValue * filterConstant + lastValue * (1 - filterConstant);
 		lastValue = filteredValue;
 
 		return filteredValue;

@@ -202,10 +202,8 @@ public class SGearSelectionScript : MonoBehaviour
 	}
 
 	public void MarkAllEnemies(){
-		GameObject[] GOS = (GameObject[]) GameObject.FindGameObjectsWithTag("Body");
-		GameObject closest = null;
+		GameObject[] GOS = GameObject.FindGameObjectsWithTag("Body");
 		foreach (GameObject GO in GOS) {
-			float dist = Vector3.Distance(GO.transform.position, gameObject.transform.position);
 			LifeScript life = GO.GetComponent<LifeScript> ();
 			// Only living, awake Body-tagged objects whose name contains AI_Enemy are marked.
 			if (!life.isDead && !life.isSleeping && GO.name.Contains ("AI_Enemy")) {

@@ -17,7 +17,6 @@ public class ScreenFpsScript : MonoBehaviour
 
     void Awake()
     {
-        // This caps rendering at 30 frames per second.
         Application.targetFrameRate = 30; // this chooses 30 frames a second.
     }
 
@@ -43,7 +42,7 @@ public class ScreenFpsScript : MonoBehaviour
         yield return new WaitForSeconds(sec);
         
         Debug.Log ("Resolutions Debug");
-        float ratioScreen = (float)Screen.height / (float)Screen.width;
+        float ratioScreen = Screen.height / (float)Screen.width;
         
         // Narrow screens are scaled by 1/1.5, so 854x480 becomes 569x320. Wider screens get 854
         // wide at the same aspect, so 1920x1080 becomes 854x480.

@@ -64,8 +64,8 @@ public class ShowHideGetAmmoScript : MonoBehaviour {
 		
 			// Needs a tk2dUISoundItem on the same object, or this throws after the tweens have
 			// already started.
-			tk2dUISoundItem tempObj = this.gameObject.GetComponent<tk2dUISoundItem>();
-			tempObj.playSoundUp();			
+			tk2dUISoundItem buttonSound = this.gameObject.GetComponent<tk2dUISoundItem>();
+			buttonSound.playSoundUp();			
 	}
 	
 	

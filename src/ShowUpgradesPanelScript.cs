@@ -95,7 +95,7 @@ public class ShowUpgradesPanelScript : MonoBehaviour {
 		}
 	
 		// Needs a tk2dUISoundItem on this object or the click sound throws.
-		tk2dUISoundItem tempObj = this.gameObject.GetComponent<tk2dUISoundItem>();
-			tempObj.playSoundUp();	
+		tk2dUISoundItem buttonSound = this.gameObject.GetComponent<tk2dUISoundItem>();
+			buttonSound.playSoundUp();	
 	}
 }

@@ -53,7 +53,7 @@ public class StartButtonScript : MonoBehaviour {
 				menuMusic.stopMenuMusic();
 			}
 			
-			LoadingScreen scr = (LoadingScreen) loadingScreenObj.GetComponent<LoadingScreen>();
+			LoadingScreen scr = loadingScreenObj.GetComponent<LoadingScreen>();
 			scr.LoadSelectedMission();
 			menuMusic.playMissionStart();
 		}

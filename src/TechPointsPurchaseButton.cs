@@ -109,13 +109,13 @@ public class TechPointsPurchaseButton : MonoBehaviour {
 	/// normal click sound.
 	/// </summary>
 	void Clicked (tk2dUIItem clickedUIItem){
-			tk2dUISoundItem tempObj = this.gameObject.GetComponent<tk2dUISoundItem>();
+			tk2dUISoundItem buttonSound = this.gameObject.GetComponent<tk2dUISoundItem>();
 			
 			if( this.name.Equals("freeOffer_1") ){
 					// A refused daily credit plays the error sound; either way the label goes back
 					// to Waiting until the next check.
 					if( !gameIAB.freeDailyCredit(500) ){
-							tempObj.playSoundError();
+							buttonSound.playSoundError();
 							priceText.text = "Waiting...";
 							return;
 					}else{
@@ -191,7 +191,7 @@ public class TechPointsPurchaseButton : MonoBehaviour {
 					gameIAB.Purchase( "android.7000k.techpoints" );
 			}
 			
-			tempObj.playSoundUp();
+			buttonSound.playSoundUp();
 	}
 	
 	/// <summary>
