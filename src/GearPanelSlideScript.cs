@@ -67,8 +67,8 @@ public class GearPanelSlideScript : MonoBehaviour {
 					GameDataScript.gearSetting.setOff();
 					gearOff.SetActive(true);
 
-					SGearSelectionScript sargetScript = GameObject.Find("MainPlayer").GetComponent<SGearSelectionScript>();
-					sargetScript.gearActivate(false);
+					SGearSelectionScript sGearSelScript = GameObject.Find("MainPlayer").GetComponent<SGearSelectionScript>();
+					sGearSelScript.gearActivate(false);
 				}
 
 		} else if (gearPanel.transform.localPosition.x < 3.9f) {

@@ -47,9 +47,9 @@ public class GunGearsScript : MonoBehaviour {
 		// own off light.
 		if(selectedLevel <= 1){
 			if(name.Equals("buttons_Armor0") || name.Equals("buttons_Armor1")){
-				GameObject armorOnLight_ = GameObject.Find("/HUDCamera/gearsPanel/gearsPanel3/onoff_light_green") ;
-				if(armorOnLight_ != null ){
-					armorOnLight_.SetActive(false);								
+				GameObject armorOnLight = GameObject.Find("/HUDCamera/gearsPanel/gearsPanel3/onoff_light_green") ;
+				if(armorOnLight != null ){
+					armorOnLight.SetActive(false);								
 				}
 				offLight.SetActive(false);
 			}

@@ -14,7 +14,7 @@ public class GunSelectionScript : MonoBehaviour {
 	public GameObject gun4Model;
 	public GameObject gun1LaserModel;
 	public GameObject gun1SuppModel;
-	RpgCharachterScript playerObject;
+	RpgCharachterScript character;
 
 	tk2dTextMesh gun1BulletsText;
 	tk2dTextMesh gun2BulletsText;
@@ -33,7 +33,7 @@ public class GunSelectionScript : MonoBehaviour {
 			shotGunBulletsText = GameObject.Find ("/HUDCamera/gearsPanel/gearsPanel1/buttons_Gun3/gun3BulletsCount").GetComponent<tk2dTextMesh> ();
 			tranqGunBulletsText = GameObject.Find ("/HUDCamera/gearsPanel/gearsPanel2_B1/buttons_Gun1_Bullet1/gun1bulletsCount").GetComponent<tk2dTextMesh> ();
 		}
-		playerObject = this.GetComponent<RpgCharachterScript> ();
+		character = this.GetComponent<RpgCharachterScript> ();
 	}
 
 	void Start () {
@@ -43,7 +43,7 @@ public class GunSelectionScript : MonoBehaviour {
 
 		// Only the human player takes the saved base weapon; AI characters keep the index set in
 		// the inspector.
-		if (!playerObject.isAI) {
+		if (!character.isAI) {
 			selectedGunIndex = GameDataScript.setBaseWeapon();
 			GameDataScript.gunSetting.setState(selectedGunIndex);	
 		}
@@ -57,14 +57,14 @@ public class GunSelectionScript : MonoBehaviour {
 			if (!gun1Model.activeInHierarchy) {
 				deactivateOtherGunModels();
 				gun1Model.SetActive(true);
-				if (!playerObject.isIdleSleeping) this.animation.CrossFade("Idle01");
+				if (!character.isIdleSleeping) this.animation.CrossFade("Idle01");
 			}
 		} 
 		else if (selectedGunIndex == 2) {
 			if (!gun2Model.activeInHierarchy) {
 				deactivateOtherGunModels();
 				gun2Model.SetActive(true);
-				if (!playerObject.isIdleSleeping) this.animation.CrossFade("Idle01");
+				if (!character.isIdleSleeping) this.animation.CrossFade("Idle01");
 			}
 		} 
 		else if (selectedGunIndex == 3) {
@@ -72,7 +72,7 @@ public class GunSelectionScript : MonoBehaviour {
 				deactivateOtherGunModels();
 				gun3Model.SetActive(true);
 				// The gun 3 model uses its own idle animation; the other guns share Idle01.
-				if (!playerObject.isIdleSleeping) this.animation.CrossFade("Fire_Idle01_G");
+				if (!character.isIdleSleeping) this.animation.CrossFade("Fire_Idle01_G");
 			}
 		} 
 		else if (selectedGunIndex == 4) {
@@ -81,14 +81,14 @@ public class GunSelectionScript : MonoBehaviour {
 				if (!gun4Model.activeInHierarchy) {
 					deactivateOtherGunModels();
 					gun4Model.SetActive(true);
-					if (!playerObject.isIdleSleeping) this.animation.CrossFade("Idle01");
+					if (!character.isIdleSleeping) this.animation.CrossFade("Idle01");
 				}
 			}
 		}
 
 		// Loads the saved ammo and bomb totals into the in-level counters; saveUnusedAmmo writes
 		// them back.
-		if (!playerObject.isAI) {
+		if (!character.isAI) {
 			GameDataScript.gun1bulletSetting.remainingTranq = GameDataScript.getGUN1_Tranq_TotalAmmo();
 			GameDataScript.gun1bulletSetting.remainingBullets = GameDataScript.getGUN1_TotalAmmo();
 			GameDataScript.gun2bulletSetting.remainingBullets = GameDataScript.getGUN2_TotalAmmo();
@@ -101,7 +101,7 @@ public class GunSelectionScript : MonoBehaviour {
 	void Update () {
 		// Runs every frame, so any change to the shared counters shows on the HUD on the next
 		// frame.
-		if (this.name.Equals("MainPlayer") && !playerObject.isAI) {
+		if (this.name.Equals("MainPlayer") && !character.isAI) {
 			gun1BulletsText.text = GameDataScript.gun1bulletSetting.remainingBullets.ToString();
 			tranqGunBulletsText.text = GameDataScript.gun1bulletSetting.remainingTranq.ToString();
 			gun2BulletsText.text = GameDataScript.gun2bulletSetting.remainingBullets.ToString();
@@ -173,21 +173,21 @@ public class GunSelectionScript : MonoBehaviour {
 		gun1Model.SetActive(true);
 		setGun1_Accessory();
 		// Sleeping characters keep their lying pose, so the idle crossfade is skipped.
-		if (!playerObject.isIdleSleeping) this.animation.CrossFade("Idle01");
+		if (!character.isIdleSleeping) this.animation.CrossFade("Idle01");
 	}
 
 	public void setGun2() {
 		selectedGunIndex = 2;
 		deactivateOtherGunModels();
 		gun2Model.SetActive(true);
-		if (!playerObject.isIdleSleeping) this.animation.CrossFade("Idle01");
+		if (!character.isIdleSleeping) this.animation.CrossFade("Idle01");
 	}
 
 	public void setGun3() {
 		selectedGunIndex = 3;
 		deactivateOtherGunModels();
 		gun3Model.SetActive(true);
-		if (!playerObject.isIdleSleeping) this.animation.CrossFade("Fire_Idle01_G");
+		if (!character.isIdleSleeping) this.animation.CrossFade("Fire_Idle01_G");
 	}
 
 	void deactivateOtherGunModels() {

@@ -38,7 +38,7 @@ public class LifeScript : MonoBehaviour {
 	int EMPhitDurationCount = 260;
 
 	[HideInInspector] public bool isAI = false;
-	RpgCharachterScript charObject;
+	RpgCharachterScript character;
 
 	AI_StateMarksScript ai_State;
 	SoundSensingFlagsScript senseSound;
@@ -68,10 +68,10 @@ public class LifeScript : MonoBehaviour {
 		sleepCounter = sleepTime;
 		remainingLife = life;
 		ai_State = this.GetComponent<AI_StateMarksScript>();
-		charObject = this.GetComponent<RpgCharachterScript>();
+		character = this.GetComponent<RpgCharachterScript>();
 		senseSound = this.GetComponent<SoundSensingFlagsScript>();
-		if (charObject != null) {
-			isAI = charObject.isAI; // false for humen player, true for AI
+		if (character != null) {
+			isAI = character.isAI; // false for humen player, true for AI
 		}
 	}
 
@@ -336,8 +336,8 @@ public class LifeScript : MonoBehaviour {
 	/// exactly 0 stays 0; for example 10 damage against armor 10 leaves 0 to 7.
 	/// </summary>
 	float armoredDamage(float damage) {
-		float round = Random.Range (3, armor);
-		float finalDamage = damage - round;
+		float armorBlock = Random.Range (3, armor);
+		float finalDamage = damage - armorBlock;
 		if (finalDamage < 0) finalDamage = 1;
 		return finalDamage;
 	}
