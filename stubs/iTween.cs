@@ -101,7 +101,7 @@ public class iTween : MonoBehaviour
 	{
 		foreach (iTween running in target.GetComponents<iTween>())
 		{
-			running.done = true;
+			running.End();
 		}
 	}
 
@@ -109,13 +109,13 @@ public class iTween : MonoBehaviour
 	{
 		foreach (iTween running in target.GetComponents<iTween>())
 		{
-			if (running.kind == kind && !running.done)
+			if (running.kind == kind)
 			{
 				if (Same(running.args, args))
 				{
 					return;
 				}
-				running.done = true;
+				running.End();
 			}
 		}
 		iTween tween = target.AddComponent<iTween>();
@@ -139,7 +139,20 @@ public class iTween : MonoBehaviour
 		elapsed += realTime ? PlayerLoop.frameTime : Time.deltaTime;
 		float t = elapsed >= time - 1e-6 ? 1 : (float)(elapsed / time);
 		step(t);
-		done = t >= 1;
+		if (t >= 1)
+		{
+			End();
+		}
+	}
+
+	/// <summary>
+	/// Takes the tween off its object, as iTween does once a tween ends; done keeps it from
+	/// stepping again in the frame it ends.
+	/// </summary>
+	void End()
+	{
+		done = true;
+		gameObject.components.Remove(this);
 	}
 
 	static bool Same(Hashtable a, Hashtable b)
