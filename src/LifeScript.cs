@@ -122,9 +122,7 @@ public class LifeScript : MonoBehaviour {
 			// Waking undoes what SleepHit did: the sleeping counter goes down and the colliders
 			// are turned back on.
 			if (sleepCounter <= 0) { // sleepwake
-				if (this.name.Contains("AI_Enemy")) enemySleepingCount--;
-				else if (this.name.Contains("AI_Civilian")) civilianSleepingCount--;
-				else if (this.name.Contains("AI_WatchDog")) dogSleepingCount--;
+				countSleeping(-1);
 				isSleeping = false;
 				this.collider.enabled = true;
 				headCollider.enabled = true;
@@ -280,11 +278,7 @@ public class LifeScript : MonoBehaviour {
 			else {
 				this.gameObject.SendMessage("SleepAnim", 1); // sleep
 				// Counted once per sleep, as waking counts it down once.
-				if (!isSleeping) {
-					if (this.name.Contains("AI_Enemy")) enemySleepingCount++;
-					else if (this.name.Contains("AI_Civilian")) civilianSleepingCount++;
-					else if (this.name.Contains("AI_WatchDog")) dogSleepingCount++;
-				}
+				if (!isSleeping) countSleeping(1);
 				isSleeping = true;
 				senseSound.placetagSleeping(this.transform.position);
 				this.collider.enabled = false;
@@ -304,9 +298,7 @@ public class LifeScript : MonoBehaviour {
 		// A sleeper that dies is counted as dead only, and its sleep timer stops.
 		if (isSleeping) {
 			isSleeping = false;
-			if (this.name.Contains("AI_Enemy")) enemySleepingCount--;
-			else if (this.name.Contains("AI_Civilian")) civilianSleepingCount--;
-			else if (this.name.Contains("AI_WatchDog")) dogSleepingCount--;
+			countSleeping(-1);
 		}
 		this.collider.enabled = false;
 		headCollider.enabled = false;
@@ -324,6 +316,15 @@ public class LifeScript : MonoBehaviour {
 		else if (this.name.Contains("AI_Enemy")) enemyDeadCount++;
 		else if (this.name.Contains("AI_Civilian")) civilianDeadCount++;
 		else if (this.name.Contains("AI_WatchDog")) dogDeadCount++;
+	}
+
+	/// <summary>
+	/// Adds change to the sleeping count of this character's kind, told by its name.
+	/// </summary>
+	void countSleeping(int change) {
+		if (this.name.Contains("AI_Enemy")) enemySleepingCount += change;
+		else if (this.name.Contains("AI_Civilian")) civilianSleepingCount += change;
+		else if (this.name.Contains("AI_WatchDog")) dogSleepingCount += change;
 	}
 
 	void OnTriggerEnter(Collider collision) { // player touches AI
