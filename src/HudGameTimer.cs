@@ -29,13 +29,8 @@ public class HudGameTimer : MonoBehaviour {
 	/// "02:05.4".
 	/// </summary>
 	public static string getTimerString(float timerSec) {
-		// Rounded to the tenth shown first, so 59.97 rolls over to "01:00.0" rather than "00:60.0".
-		timerSec = Mathf.Round(timerSec * 10) / 10;
-		int intMin = (int)timerSec / 60;
-		float secFromMin = ((timerSec / 60) - intMin) * 60;
-		string resultStr = intMin.ToString("00")+":"+secFromMin.ToString("00.0");
-
-		return resultStr;
+		// Same format as the clear times, so one method does both.
+		return GameDataScript.getTimerString(timerSec);
 	}
 
 }
